@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class FixedFakeDest : MonoBehaviour {
+
+    public GameObject dest;
+
+	// Use this for initialization
+	void Start () {
+	}
+
+	void Update () {
+	}
+}
