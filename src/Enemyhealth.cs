@@ -68,9 +68,9 @@ public class Enemyhealth : MonoBehaviour {
                 Destroy(gameObject, 0f);
                 Destroy(dummy, 3f);
 
-                // Destroy takes effect only after the current frame, so RobotController can still
+                // Destroy takes effect only after the current frame, so LionController can still
                 // be fetched here.
-                GetComponent<RobotController>().canDie(true);
+                GetComponent<LionController>().canDie(true);
             }
             else 
             {
@@ -81,7 +81,7 @@ public class Enemyhealth : MonoBehaviour {
                 Destroy(gameObject);
                 Destroy(dummy1, 3f);
 
-                GetComponent<RobotController>().canDie(false);
+                GetComponent<LionController>().canDie(false);
                 
             }
         }

@@ -13,6 +13,7 @@ public static class EnergyHandler {
 	
 	public static void SetEnergy(int val)
 	{
+		PlayerPrefs.SetInt("Energy", val);
 	}
 	
 	public static int GetEnergy()

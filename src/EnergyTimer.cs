@@ -40,7 +40,7 @@ public class EnergyTimer : MonoBehaviour {
 				EnergyHandler.isTimerActive = true;
 				EnergyRefillTimerLbl.SetActive(false);
 				gameObject.GetComponent<EnergyUI>().PlusOrMinusEnergyLevel();
-				InvokeRepeating("TimeCheckToIncreaseEnergy", 0.0f,10.0f);
+				gameObject.GetComponent<EnergyUI>().InvokeRepeating("TimeCheckToIncreaseEnergy", 0.0f,10.0f);
 			}
     	}
 	}

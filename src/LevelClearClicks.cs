@@ -158,7 +158,7 @@ public class LevelClearClicks : MonoBehaviour {
 		// Resets timeScale before any load, for the same reason as on restart.
 		Time.timeScale = 1;
 		if(MissionController.Instance.selectedMission==1){
-			if(!Application.loadedLevel.Equals("Lion_15")){
+			if(!Application.loadedLevelName.Equals("Lion_15")){
 				// selectedLevel must advance before the load, because the next scene's panels look
 				// up descriptions by it.
 				MissionController.Instance.selectedLevel=MissionController.Instance.selectedLevel+1;

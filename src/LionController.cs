@@ -258,7 +258,8 @@ public class LionController : MonoBehaviour {
 			UniversalController.Instance.gameModeHandler_ref.Lions_limit--;
 			if(UniversalController.Instance.gameModeHandler_ref.Lions_limit<=0 && last_lion){
 				GameObject.Find ("SoundHandler").GetComponent<GamePlaySoundHandler> ().SoundToPlay ("lion_hit");
-				StartCoroutine("LevelClear");
+				// Run on the mode handler: a robot is destroyed in this frame, and its coroutines with it.
+				UniversalController.Instance.gameModeHandler_ref.StartCoroutine(LevelClear());
 			}
 			else
 			{
