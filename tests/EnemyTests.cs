@@ -120,7 +120,7 @@ public class EnemyTests {
 		magician.AddComponent<Animator>();
 		Magecican magic = Given.Obj("Magic").AddComponent<Magecican>();
 		magic.magecian = magician;
-		magic.pos = new[] { Given.Obj("Spot", 4, 4), Given.Obj("Spot", 8, 8) };
+		magic.pos = new[] { Given.Obj("Spot", 4, 4) };
 		magic.hideParticles = Given.Template("Smoke");
 		magic.appearParticles = Given.Template("Sparks");
 		LooKMagecian crowd = Given.Obj("Crowd", 5, 0).AddComponent<LooKMagecian>();

@@ -112,12 +112,14 @@ public class LionTests {
 		Assert.Equal(8, mode.Lions_limit);
 
 		Enemyhealth first = robots[0].GetComponent<Enemyhealth>();
-		first.DamageRobot(45, false);
+		first.DamageRobot(40, false);
 		Assert.Equal(new[] { true, false, false }, new[] { first.F_chest.activeSelf, first.F_left.activeSelf, first.F_right.activeSelf });
-		Assert.Equal(0.55f, first.slider.value, 3);
-		first.DamageRobot(55, true);
+		Assert.Equal(0.6f, first.slider.value, 3);
+		first.DamageRobot(40, false);
 		Assert.True(first.F_left.activeSelf && first.F_right.activeSelf);
+		first.DamageRobot(20, true);
 		Assert.Equal(0f, first.slider.value);
+		Assert.Equal("LionEnemy", first.tag);
 		first.DamageRobot(1, true);
 		Host.Frame(0.05f);
 		Assert.True(robots[0] == null);

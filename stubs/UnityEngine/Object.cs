@@ -113,8 +113,6 @@ namespace UnityEngine
 		internal bool keepOnLoad;
 		bool active = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
