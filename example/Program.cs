@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -38,19 +37,9 @@ public static class Program {
 	/// The log in order, each kind of line once: lines alike but for their numbers are counted.
 	/// </summary>
 	static void PrintLog () {
-		var counts = new Dictionary<string, int>();
-		var first = new List<string>();
-		foreach (string line in Host.log) {
-			string shape = Regex.Replace(line.Split('\n')[0], "[0-9.]+", "#");
-			if (!counts.ContainsKey(shape)) {
-				counts[shape] = 0;
-				first.Add(line);
-			}
-			counts[shape]++;
-		}
-		foreach (string line in first) {
-			int n = counts[Regex.Replace(line.Split('\n')[0], "[0-9.]+", "#")];
-			Console.WriteLine(line + (n > 1 ? "   (" + n + " lines like it)" : ""));
+		foreach (IGrouping<string, string> kind in Host.log.GroupBy(line => Regex.Replace(line.Split('\n')[0], "[0-9.]+", "#"))) {
+			int n = kind.Count();
+			Console.WriteLine(kind.First() + (n > 1 ? "   (" + n + " lines like it)" : ""));
 		}
 	}
 }
