@@ -90,8 +90,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject;
-			(ReferenceEquals(go, null) ? ((Component)target).gameObject : go).keepOnLoad = true;
+			(target as GameObject ?? ((Component)target).gameObject).keepOnLoad = true;
 		}
 
 		/// <summary>The first such component on an active object, or null.</summary>
