@@ -85,7 +85,7 @@ public class EnemyLookAndRun : MonoBehaviour {
 		else if(startUpdate && nav.enabled)
 		{
 			//if the enemy has reached its destination, the mission fails
-			if(nav.remainingDistance < 0.01f)
+			if(!nav.pathPending && nav.remainingDistance < 0.01f)
 			{
 				nav.Stop(true);
 				nav.speed = 0;

@@ -61,7 +61,7 @@ public class EnemySingleShootHitVIP : MonoBehaviour {
 		else if(startUpdate && nav.enabled)
 		{
 			//if the enemy has reached its destination, it turns to the vip and starts talking
-			if(nav.remainingDistance < 0.01f)
+			if(!nav.pathPending && nav.remainingDistance < 0.01f)
 			{
                 nav.Stop(true);
                 nav.speed = 0f;

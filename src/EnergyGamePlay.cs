@@ -103,7 +103,7 @@ public class EnergyGamePlay : MonoBehaviour {
 		}else{
 			
 		    Debug.Log("+++++++++++++++ timer "+EnergyHandler.GetEnergy());
-		    EnergyHandler.SetEnergy(1);
+		    EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+1, 8));
 		    PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 		    EnergyHandler.isTimerActive = true;
 		}

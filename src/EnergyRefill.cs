@@ -16,7 +16,7 @@ public class EnergyRefill : MonoBehaviour {
 
 	void Start () {
 	
-		if(GameObject.Find("RunTimePanelsShow").gameObject != null){
+		if(GameObject.Find("RunTimePanelsShow") != null){
 			RuntimePanelShow = GameObject.Find("RunTimePanelsShow").gameObject;
 			confirmationPanelInstance = RuntimePanelShow.GetComponent<ConfirmationController>();
 			topBarInstance = GameObject.Find ("TopBar").GetComponent<TopBar>();

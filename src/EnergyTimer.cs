@@ -24,8 +24,9 @@ public class EnergyTimer : MonoBehaviour {
 		if(EnergyHandler.GetEnergy() == 0){
 			
 			EnergyRefillTimerLbl.SetActive(true);
-			// A value above -1 means zero or more seconds remain, so the countdown keeps showing.
-			if(GetTotalIntervelForEnergyRefill() > -1){
+			// A value above -1 means zero or more seconds remain, so the countdown keeps showing. A
+			// countdown that ran out unseen is shown once, which marks it finished.
+			if(GetTotalIntervelForEnergyRefill() > -1 || !IsEnergyRefillTimerStop){
 				Debug.Log("Start Timer ON................ "+GetTotalIntervelForEnergyRefill());
 				EnergyHandler.isTimerActive = false;
 				TimeShowIntoMinutesAndSecond();

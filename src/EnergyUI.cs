@@ -130,42 +130,42 @@ public class EnergyUI : MonoBehaviour {
 			int differenceMinutes = difference / 60;
 			Debug.Log("TimeInMinutes "+differenceMinutes);
 			
-			// Less than one full interval matches no branch, so energy and the saved start stay
-			// unchanged.
+			// Each whole interval adds one unit to the energy held, up to 8. Less than one full
+			// interval matches no branch, so energy and the saved start stay unchanged.
 			if(differenceMinutes / TimeOfEachEnergy >= 8)
 			  {
 				EnergyHandler.SetEnergy(8);
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }else if(differenceMinutes / TimeOfEachEnergy == 7){
-			   	 EnergyHandler.SetEnergy(7);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+7, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }else if(differenceMinutes / TimeOfEachEnergy == 6){
-			   	 EnergyHandler.SetEnergy(6);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+6, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }
 			   else if(differenceMinutes / TimeOfEachEnergy == 5){
-			   	 EnergyHandler.SetEnergy(5);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+5, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }
 			   else if(differenceMinutes / TimeOfEachEnergy == 4){
-			   	 EnergyHandler.SetEnergy(4);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+4, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }
 			   else if(differenceMinutes / TimeOfEachEnergy == 3){
-			   	 EnergyHandler.SetEnergy(3);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+3, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }else if(differenceMinutes / TimeOfEachEnergy == 2){
-			   	 EnergyHandler.SetEnergy(2);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+2, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }else if(differenceMinutes / TimeOfEachEnergy == 1){
-			   	 EnergyHandler.SetEnergy(1);
+			   	 EnergyHandler.SetEnergy(System.Math.Min(EnergyHandler.GetEnergy()+1, 8));
 				PlayerPrefs.SetInt("InitialTimeInSeconds", System.Convert.ToInt32(TimeInSeconds()));
 				PlusOrMinusEnergyLevel();
 			   }

@@ -45,7 +45,7 @@ public class GameOverClick : MonoBehaviour {
     public void setFailedText(string s)
 
     {
-        gameOverTitle.text = "The Robots have killed people!";
+        gameOverTitle.text = s;
     }
 
     /// <summary>
@@ -66,6 +66,8 @@ public class GameOverClick : MonoBehaviour {
         }
             
         GameObject.Find("SoundHandler").GetComponent<GamePlaySoundHandler>().SoundToPlay("btnClick");
+        // Start froze time, and Time.timeScale carries over into the menu scene.
+        Time.timeScale = 1;
         Application.LoadLevel(2);
     }
 

@@ -166,7 +166,7 @@ public class LevelClearClicks : MonoBehaviour {
 			}
 		}
 		else if(MissionController.Instance.selectedMission==2){
-			if(!Application.loadedLevel.Equals("Lion_30")){
+			if(!Application.loadedLevelName.Equals("Lion_30")){
 			}
 		}
 	}

@@ -217,8 +217,8 @@ public class LionController : MonoBehaviour {
 				FireInterface a= FindObjectOfType<FireInterface>();
 				UniversalController.Instance.gamePlayclick_ref.civillionDown=true;
 				// Game over starts only while the FireInterface is still active. Hiding it stops
-				// further shots.
-				if(!a.gameObject.activeInHierarchy)
+				// further shots, and FindObjectOfType no longer finds it.
+				if(a==null || !a.gameObject.activeInHierarchy)
 					return;
 				a.gameObject.SetActive(false);
 				

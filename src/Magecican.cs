@@ -36,7 +36,7 @@ public class Magecican : MonoBehaviour {
 
 				// The next hide is scheduled before moving, so the cycle continues.
 				Invoke ("hide",5f);
-				magecian.transform.position=pos[Random.Range(0,pos.Length-1)].transform.position;
+				magecian.transform.position=pos[Random.Range(0,pos.Length)].transform.position;
 				GameObject dur=(GameObject)Instantiate(appearParticles,magecian.transform.position,magecian.transform.rotation);
 				magecian.transform.gameObject.SetActive(true);
 				GameObject.Find ("SoundHandler").GetComponent<GamePlaySoundHandler>().SoundToPlay("magic");

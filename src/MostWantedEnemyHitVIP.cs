@@ -22,7 +22,7 @@ public class MostWantedEnemyHitVIP : MonoBehaviour {
 		nav = GetComponent<NavMeshAgent>();
 		anim=GetComponent<Animator>();
 		target=GameObject.FindGameObjectsWithTag("EnemyTarget");
-		pos=Random.Range(0,target.Length-1);
+		pos=Random.Range(0,target.Length);
 		// The target point is fixed once at start and copied into s.
 		s= new Vector3(target[pos].transform.position.x,target[pos].transform.position.y,target[pos].transform.position.z);
 
@@ -37,11 +37,11 @@ public class MostWantedEnemyHitVIP : MonoBehaviour {
 			GetComponent<Animator>().speed=0.1f;
 			return;
 		}
-		// A remaining distance under 0.01 counts as arrival. Clearing startUpdate makes this fire
-		// only once.
+		// Once the path is computed, a remaining distance under 0.01 counts as arrival. Clearing
+		// startUpdate makes this fire only once.
 		if(startUpdate)
 		if(nav.enabled)
-			if(nav.remainingDistance<0.01f)
+			if(!nav.pathPending && nav.remainingDistance<0.01f)
 				{
 					nav.Stop(true);
 					nav.speed=0;

@@ -61,6 +61,7 @@ public class BriefingAndPanelTests {
 
 		GameOver(4).QuitToMenu();
 		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	static LevelClearClicks LevelClear (int mission, int level, int unlocked, bool headShot) {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -74,6 +75,7 @@ public class EnemyTests {
 		assassin.hide = LionLevel.Point("Hide", -3, 0);
 		Host.Play(6f);
 		Assert.True(Anim(enemy, "canWalk") && Anim(enemy, "canTalk"));
+		Assert.True(Vector3.Distance(new Vector3(0.5f, 0, 0), enemy.transform.position) < 0.01f);
 		Assert.False(assassin.pistol.activeSelf);
 
 		Host.Play(14f);
@@ -97,10 +99,14 @@ public class EnemyTests {
 		assassin.vipMan = vip;
 		assassin.vipPOs = vip;
 		assassin.pistol = Given.Obj("Pistol");
+		LionLevel.Point("EnemyTarget", -0.5f, 0);
+		GameObject[] others = Enumerable.Range(0, 5).Select(i => (GameObject)Object.Instantiate(enemy)).ToArray();
 		Host.Play(16.5f);
 		Assert.False(Anim(enemy, "canWalk"));
 		Host.Play(4.5f);
 		Assert.True(Anim(enemy, "canLook"));
+		Assert.InRange(System.Math.Abs(enemy.transform.position.x), 0.49f, 0.5f);
+		Assert.Contains(others, other => other.transform.position.x < 0f);
 		Assert.False(assassin.pistol.activeSelf);
 
 		Host.Play(8f);
@@ -134,6 +140,11 @@ public class EnemyTests {
 		Assert.True(magician.activeSelf);
 		Assert.Equal(new Vector3(4, 0, 4), magician.transform.position);
 		Assert.NotNull(GameObject.Find("Sparks(Clone)"));
+		Vector3 last = new Vector3(-4, 0, 4);
+		magic.pos = new[] { magic.pos[0], Given.Obj("Last spot", last.x, last.z) };
+		for (int appearance = 0; appearance < 12 && magician.transform.position != last; appearance++)
+			Host.Play(9f);
+		Assert.Equal(last, magician.transform.position);
 
 		magic.disguise();
 		Assert.False(magician.activeSelf);

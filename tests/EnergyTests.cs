@@ -43,12 +43,12 @@ public class EnergyTests {
 
 		RefilledAgo(25 * 60);
 		Host.Play(10.5f);
-		Assert.Equal(2, EnergyHandler.GetEnergy());
-		Assert.Equal(2, Icons(bar));
+		Assert.Equal(5, EnergyHandler.GetEnergy());
+		Assert.Equal(5, Icons(bar));
 
 		RefilledAgo(9 * 60);
 		Host.Play(10f);
-		Assert.Equal(2, EnergyHandler.GetEnergy());
+		Assert.Equal(5, EnergyHandler.GetEnergy());
 		RefilledAgo(95 * 60);
 		Host.Play(10f);
 		Assert.Equal(8, EnergyHandler.GetEnergy());
@@ -93,6 +93,12 @@ public class EnergyTests {
 		Assert.True(EnergyHandler.isTimerActive);
 		Host.Frame(0.05f);
 		Assert.False(Given.Errors());
+
+		// The interval ran out while the countdown was not on screen.
+		EnergyHandler.SetEnergy(0);
+		RefilledAgo(700);
+		Host.Play(0.1f);
+		Assert.Equal(1, EnergyHandler.GetEnergy());
 	}
 
 	[Fact]
@@ -115,11 +121,11 @@ public class EnergyTests {
 		panel.BackBtnClicked();
 		Assert.False(panel.gameObject.activeSelf);
 
-		EnergyHandler.SetEnergy(0);
+		EnergyHandler.SetEnergy(3);
 		RefilledAgo(700);
 		panel.gameObject.SetActive(true);
 		Host.Frame(0.05f);
-		Assert.Equal(1, EnergyHandler.GetEnergy());
+		Assert.Equal(4, EnergyHandler.GetEnergy());
 	}
 
 	[Fact]

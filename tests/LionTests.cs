@@ -7,6 +7,8 @@ public class LionTests {
 	public void LionHuntsARealCivilWhileTheOthersFleeAndItsCatchEndsTheGame () {
 		LionLevel.Open(1, 1);
 		LionLevel.Build();
+		// A second lion reaches the same prey once the fire interface is hidden.
+		LionLevel.Lion("Second lion", 5f);
 		GameObject lion = GameObject.Find("Lion"), prey = GameObject.Find("Civil 1"), fake = GameObject.Find("Civil 2");
 		Host.Frame(0.05f);
 		Assert.True(Vector3.Distance(lion.transform.position, Vector3.zero) < 0.02f);

@@ -135,27 +135,34 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { Debug.Log("Sound " + clip.name + (mute ? ", muted" : "")); }
 	}
 
-	/// <summary>Each frame, while enabled and not stopped, it moves its object straight toward the destination at its speed.</summary>
+	/// <summary>
+	/// Each frame, while enabled and not stopped, it moves its object straight along its path at its
+	/// speed. As in Unity, a path asked for is ready only in a later frame: until then pathPending is
+	/// true and the agent keeps its old path, and with none its remainingDistance reads 0.
+	/// </summary>
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
 		bool hasPath, stopped;
-		Vector3 target;
+		Vector3 target, end;
+		float askedAt = -1f;
 
 		public Vector3 destination
 		{
 			get { return target; }
-			set { target = value; hasPath = true; }
+			set { if (!pathPending) askedAt = Time.now; target = value; }
 		}
 
-		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, target) : 0f; } }
+		public bool pathPending { get { return askedAt >= 0f; } }
+		public float remainingDistance { get { return hasPath ? Vector3.Distance(transform.position, end) : 0f; } }
 		public bool SetDestination(Vector3 target) { destination = target; return true; }
 		public void Stop(bool stopUpdates) { stopped = true; }
 		public void Resume() { stopped = false; }
 
 		internal void Move(float deltaTime)
 		{
-			if (enabled && hasPath && !stopped) transform.position = Vector3.MoveTowards(transform.position, target, speed * deltaTime);
+			if (pathPending && askedAt < Time.now) { end = target; hasPath = true; askedAt = -1f; }
+			if (enabled && hasPath && !stopped) transform.position = Vector3.MoveTowards(transform.position, end, speed * deltaTime);
 		}
 	}
 
